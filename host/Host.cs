@@ -92,7 +92,8 @@ public static class Host
         return float.Parse(s, CultureInfo.InvariantCulture);
     }
 
-    // A touch at a world point as the screen shows it: down, then up there or one unit higher.
+    // A touch at a world point as the screen shows it: down, then up there or one unit higher, then
+    // a frame for the scripts to act on it.
     static void Touch(float x, float y, bool bSwipe)
     {
         Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
@@ -100,6 +101,7 @@ public static class Host
         Frame();
         Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, bSwipe ? y + 1 : y, 0));
         Input.s_buttonUp = true;
+        Frame();
         Frame();
     }
 
