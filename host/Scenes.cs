@@ -65,6 +65,7 @@ public static class Scenes
     static GameObject MakeMenuItem(GameObject menu, string name, float y, string sprite)
     {
         GameObject item = Make(name, 0, y, Sprites(sprite)[0], true, menu);
+        item.transform.position = new Vector3(0, y, -5);
         item.GetComponent<SpriteRenderer>().sortingOrder = 101;
         item.AddComponent<BoxCollider2D>();
         return item;

@@ -20,6 +20,8 @@ public class Play
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
         Environment.SetEnvironmentVariable("PLAYGAMES_SIGNIN", null);
         PlayGamesPlatform.Instance.SignOut();
+        ((System.Collections.IDictionary)typeof(PlayGamesPlatform).GetField("m_scores", System.Reflection.BindingFlags.NonPublic
+            | System.Reflection.BindingFlags.Instance).GetValue(PlayGamesPlatform.Instance)).Clear();
         Social.Active = PlayGamesPlatform.Instance;
         Global.m_gameLevel = level;
         Global.m_adsCount = 5;
