@@ -204,18 +204,18 @@ public class CodeAnimation {
       m_initPos.z
     );
 
-    // Turning and scaling follow the share of the first distance that has been flown.
-    if( m_traceDistance > 0.0f )
+    // Arrives within a hundredth of a unit. Turning and scaling follow the share of the first
+    // distance that has been flown.
+    if( Distance(m_tracePos) < 0.01f ){
+      m_initPos = new Vector3(m_tracePos.x - m_movePos.x, m_tracePos.y - m_movePos.y, m_initPos.z);
+      m_traceProgress = 1.0f;
+      m_bTrace = false;
+    }
+    else if( m_traceDistance > 0.0f )
       m_traceProgress = 1.0f - Distance(m_tracePos) / m_traceDistance;
 
     m_transform.rotation   = Quaternion.Euler(0.0f, 0.0f, m_traceAngle * m_traceProgress);
     m_transform.localScale = m_initScale * (1.0f + (m_traceScale - 1.0f) * m_traceProgress);
-
-    // Arrives within a hundredth of a unit.
-    if( Distance(m_tracePos) < 0.01f ){
-      m_initPos = new Vector3(m_tracePos.x - m_movePos.x, m_tracePos.y - m_movePos.y, m_initPos.z);
-      m_bTrace  = false;
-    }
   }
 
   private float Distance( Vector3 pos )

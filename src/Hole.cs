@@ -44,7 +44,7 @@ public class Hole : MonoBehaviour {
 
   // By role type: the swipes and the taps that deal with it (-1 never), and the seconds until a
   // bomb bursts or a mole scratches.
-  private static int[]   m_swipeUpCounts = new int[]   { 0, 1, 3, 1, 1, -1, -1, 1, 1, 1, 2, 4, -1 };
+  private static int[]   m_swipeUpCounts = new int[]   { 0, 1, 3, 1, 1, -1, -1, 1, 1, 3, 2, 4, -1 };
   private static int[]   m_tapCounts     = new int[]   { 0, 1, 1, 1, 1, 1, 2, -1, 1, -1, 1, 1, 1 };
   private static float[] m_attackTimes   = new float[] { 0, 0, 0, 0, 0, 0, 0, 4.0f, 2.5f, 0, 0, 0, 0 };
 

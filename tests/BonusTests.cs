@@ -24,8 +24,8 @@ public class BonusTests
         play.Do("wait 0.5");
         int score = play.Score;
         int pulls = play.Number("BonusPull");
-        Assert.True(pulls > 0);
-        play.Do("wait 6");
+        Assert.True(pulls >= 30);
+        Assert.Contains("plays heal", play.Do("wait 10"));
         Assert.Equal(score + pulls, play.Score);
         Assert.Equal(-1, play.Number("BonusPull"));
     }
