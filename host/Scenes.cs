@@ -142,7 +142,7 @@ public static class Scenes
         game.m_triangleEffect = Make("TriangleEffect", 0, 0).AddComponent<TriangleEffect>();
         game.m_triangleEffect.m_triangleSprites = Sprites("triangle", "triangle2", "flash", "fire", "blast", "smoke");
         game.m_scratch = Make("Scratch", 0, 0, Sprites("scratchMarks")[0], false).AddComponent<Scratch>();
-        game.m_plus10 = Make("Plus10", 0, 1.0f).AddComponent<Plus10>();
+        game.m_plus10 = Prefab(Make("Plus10", 0, 1.0f)).AddComponent<Plus10>();
         game.m_plus10.m_plus10Sprites = Sprites("plus10", "plus10Fade");
         game.m_itemGlove = Make("ItemGlove", -2.3f, 3.8f, Sprites("gloveIcon")[0], false).AddComponent<ItemGlove>();
         game.m_soundEffects = soundEffects;
