@@ -62,13 +62,20 @@ public static class Scenes
         return numbers;
     }
 
-    static GameObject MakeMenuItem(GameObject menu, string name, float y, string sprite)
+    // A menu: its title, its first button and the Main button, over the dark screen. Each sprite is
+    // named as its object, in lower camel case.
+    static GameObject MakeMenu(string name, params string[] children)
     {
-        GameObject item = Make(name, 0, y, Sprites(sprite)[0], true, menu);
-        item.transform.position = new Vector3(0, y, -5);
-        item.GetComponent<SpriteRenderer>().sortingOrder = 101;
-        item.AddComponent<BoxCollider2D>();
-        return item;
+        GameObject menu = Make(name, 0, 0);
+        for (int i = 0; i < children.Length; i++)
+        {
+            GameObject child = Make(children[i], 0, 0, Sprites(char.ToLower(children[i][0]) + children[i].Substring(1))[0], true, menu);
+            child.transform.position = new Vector3(0, new[] { 1.5f, 0, -1.2f }[i], i == 0 ? 0 : -5);
+            child.GetComponent<SpriteRenderer>().sortingOrder = 101;
+            if (i > 0) child.AddComponent<BoxCollider2D>();
+        }
+        menu.transform.Find("Main").gameObject.AddComponent<MenuItemMain>();
+        return menu;
     }
 
     public static void BuildGame()
@@ -99,21 +106,17 @@ public static class Scenes
         player.m_playerSprites = Sprites("hand", "handTap", "handBitten", "handHurt", "glove", "gloveBitten", "gloveHurt");
 
         GameObject darkScreen = Make("DarkScreen", 0, 0, Sprites("dark")[0], false);
-        GameObject menuPause = Make("MenuPause", 0, 0);
-        Make("Pause", 0, 1.5f, Sprites("pauseTitle")[0], true, menuPause).GetComponent<SpriteRenderer>().sortingOrder = 101;
-        MakeMenuItem(menuPause, "Resume", 0, "resume").AddComponent<MenuItemResume>();
-        MakeMenuItem(menuPause, "Main", -1.2f, "main").AddComponent<MenuItemMain>();
+        GameObject menuPause = MakeMenu("MenuPause", "Pause", "Resume", "Main");
+        menuPause.transform.Find("Resume").gameObject.AddComponent<MenuItemResume>();
         MenuPause menuPauseScript = menuPause.AddComponent<MenuPause>();
-        menuPauseScript.m_pauseSprites = Sprites("pauseTitle");
+        menuPauseScript.m_pauseSprites = Sprites("pause");
         menuPauseScript.m_resumeSprites = Sprites("resume", "resumePressed");
         menuPauseScript.m_mainSprites = Sprites("main", "mainPressed");
         menuPauseScript.m_darkScreen = darkScreen.AddComponent<DarkScreen>();
         menuPauseScript.m_soundEffects = soundEffects;
 
-        GameObject menuGameOver = Make("MenuGameOver", 0, 0);
-        Make("GameOver", 0, 1.5f, Sprites("gameOver")[0], true, menuGameOver).GetComponent<SpriteRenderer>().sortingOrder = 101;
-        MakeMenuItem(menuGameOver, "Replay", 0, "replay").AddComponent<MenuItemReplay>();
-        MakeMenuItem(menuGameOver, "Main", -1.2f, "main").AddComponent<MenuItemMain>();
+        GameObject menuGameOver = MakeMenu("MenuGameOver", "GameOver", "Replay", "Main");
+        menuGameOver.transform.Find("Replay").gameObject.AddComponent<MenuItemReplay>();
         MenuGameOver menuGameOverScript = menuGameOver.AddComponent<MenuGameOver>();
         menuGameOverScript.m_gameOverSprites = Sprites("gameOver");
         menuGameOverScript.m_replaySprites = Sprites("replay", "replayPressed");
