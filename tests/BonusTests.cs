@@ -6,8 +6,7 @@ public class BonusTests
     [Fact]
     public void The_bonus_round_waits_for_the_zoom_then_pays_out_its_pulls()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         play.DealWithAll(() => Global.m_gameLevel == 6);
         play.DealWithAll(() => Global.m_bHalt);
         Assert.Contains("plays alarm", play.Output);

@@ -3,17 +3,10 @@ using Xunit;
 
 public class Game1Tests
 {
-    static Play Started()
-    {
-        var play = new Play("game1");
-        play.Do("wait 2");
-        return play;
-    }
-
     [Fact]
     public void A_pulled_daikon_scores_when_it_lands()
     {
-        var play = Started();
+        var play = Play.Started("game1");
         Hole hole = play.Deal(1);
         Assert.Contains("plays pullOut", play.Touch("swipe", hole));
         play.Do("wait 0.2");
@@ -26,7 +19,7 @@ public class Game1Tests
     [Fact]
     public void A_big_daikon_takes_three_swipes_and_a_tapped_daikon_costs_three()
     {
-        var play = Started();
+        var play = Play.Started("game1");
         Hole big = play.Deal(2);
         play.Touch("swipe", big);
         play.Touch("swipe", big);
@@ -47,7 +40,7 @@ public class Game1Tests
     [Fact]
     public void A_swiped_cactus_costs_a_life_unless_the_glove_works_and_a_tap_sends_it_back()
     {
-        var play = Started();
+        var play = Play.Started("game1");
         Hole cactus = play.Deal(5);
         Assert.Contains("plays pullHurt", play.Touch("swipe", cactus) + play.Do("wait 0.5"));
         Assert.Equal(2, play.Lives);
@@ -69,7 +62,7 @@ public class Game1Tests
     [Fact]
     public void A_tapped_bomb_costs_three_lives_and_ends_the_game()
     {
-        var play = Started();
+        var play = Play.Started("game1");
         Hole bomb = play.Deal(7);
         Assert.Contains("plays bombHit", play.Touch("tap", bomb));
         play.Do("wait 0.3");
@@ -84,14 +77,14 @@ public class Game1Tests
     [Fact]
     public void A_bomb_left_alone_burns_then_bursts_and_a_pulled_one_is_got_rid_of()
     {
-        var play = Started();
+        var play = Play.Started("game1");
         Hole bomb = play.Deal(7);
         play.Do("wait 3.3");
         Assert.True(play.Shows("bombBurning"));
         play.Do("wait 1.5");
         Assert.Equal(0, play.Lives);
 
-        play = Started();
+        play = Play.Started("game1");
         Assert.Contains("plays getRidOf", play.Touch("swipe", play.Deal(7)));
         play.Do("wait 5");
         Assert.Equal(3, play.Lives);

@@ -6,8 +6,7 @@ public class LeaderboardTests
     [Fact]
     public void Signed_in_it_posts_both_saved_hi_scores_and_shows_the_leaderboard()
     {
-        var game = new Play("game1");
-        game.Do("wait 2");
+        var game = Play.Started("game1");
         game.Touch("swipe", game.Deal(1));
         game.Do("wait 2");
 

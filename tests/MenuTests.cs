@@ -5,8 +5,7 @@ public class MenuTests
     [Fact]
     public void Pause_freezes_play_until_Resume_and_Main_leads_to_the_title()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         Hole hole = play.Deal(1);
         play.Do("tap 2.3 4.4", "wait 1");
         Assert.True(play.Shows("dark") && play.Shows("resume") && !play.Shows("pauseButton"));
@@ -23,8 +22,7 @@ public class MenuTests
     [Fact]
     public void Game_over_offers_Replay_which_starts_a_new_round_and_Main()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         play.Touch("tap", play.Deal(7));
         play.Do("wait 2");
         Assert.True(play.Shows("gameOver") && play.Shows("replay"));
@@ -42,8 +40,7 @@ public class MenuTests
     [Fact]
     public void The_hi_score_is_shown_saved_and_read_at_the_next_start()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         play.Touch("swipe", play.Deal(1));
         play.Do("wait 2");
         Assert.Equal(1, play.Number("HiScore"));
@@ -60,8 +57,7 @@ public class MenuTests
     [Fact]
     public void The_back_key_leads_to_the_title()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         Assert.Contains("scene Title is not in this code", play.Do("key Escape"));
         Assert.True(Host.s_bEnded);
     }

@@ -3,25 +3,17 @@ using Xunit;
 
 public class MoleTests
 {
-    static Play Started()
-    {
-        var play = new Play("game2");
-        play.Do("wait 2");
-        return play;
-    }
-
     [Fact]
     public void A_tapped_mole_scores_and_one_left_alone_scratches()
     {
-        var play = Started();
+        var play = Play.Started("game2");
         Hole mole = play.Deal(8);
         Assert.Contains("plays moleHit", play.Touch("tap", mole));
         play.Do("wait 0.5");
         Assert.Equal(1, play.Score);
 
         // Game 1 deals no moles of its own.
-        play = new Play("game1");
-        play.Do("wait 2");
+        play = Play.Started("game1");
         play.Deal(8);
         string output = play.Do("wait 3");
         Assert.Contains("plays moleRoar", output);
@@ -34,8 +26,7 @@ public class MoleTests
     [Fact]
     public void A_pulled_mole_bites_until_the_device_is_shaken()
     {
-        var play = new Play("game1");
-        play.Do("wait 2");
+        var play = Play.Started("game1");
         Assert.Contains("plays biteHurt", play.Touch("swipe", play.Deal(8)) + play.Do("wait 0.5"));
         Assert.Equal(2, play.Lives);
         play.Do("wait 3");
@@ -48,7 +39,7 @@ public class MoleTests
     [Fact]
     public void A_touched_snake_bites_until_the_device_is_shaken()
     {
-        var play = Started();
+        var play = Play.Started("game2");
         Snake snake = null;
         while (snake == null)
         {
@@ -70,7 +61,7 @@ public class MoleTests
     [Fact]
     public void A_swarm_round_fills_every_hole_and_ends_once_they_are_cleared()
     {
-        var play = Started();
+        var play = Play.Started("game2");
         play.DealWithAll(() => Global.m_gameLevel == 7);
         Assert.Equal(7, Global.m_gameLevel);
         // What was up before the swarm is dealt with first.

@@ -30,6 +30,14 @@ public class Play
         Host.Start(choice);
     }
 
+    // A round under way, two seconds after the start.
+    public static Play Started(string choice)
+    {
+        var play = new Play(choice);
+        play.Do("wait 2");
+        return play;
+    }
+
     public string Output { get { return m_out.ToString(); } }
 
     // What the commands print.
