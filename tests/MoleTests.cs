@@ -39,7 +39,7 @@ public class MoleTests
     [Fact]
     public void A_touched_snake_bites_until_the_device_is_shaken()
     {
-        var play = Play.Started("game2");
+        var play = Play.Started("game1");
         Snake snake = null;
         while (snake == null)
         {
