@@ -24,11 +24,11 @@ namespace UnityEngine
                     foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                     {
                         object v = f.GetValue(mb);
-                        if (v is Array a && !(v is int[] || v is float[]))
+                        if (v is Object[] a)
                         {
-                            Array b = (Array)a.Clone();
+                            var b = (Object[])a.Clone();
                             for (int i = 0; i < b.Length; i++)
-                                if (b.GetValue(i) != null && map.TryGetValue(b.GetValue(i), out object m)) b.SetValue(m, i);
+                                if (b[i] != null && map.TryGetValue(b[i], out object m)) b[i] = (Object)m;
                             f.SetValue(mb, b);
                         }
                         else if (v != null && map.TryGetValue(v, out object m)) f.SetValue(mb, m);
