@@ -1,6 +1,7 @@
 // The example host: does the Unity engine's host part for the game's scripts and no more. It builds
-// the Game and Leaderboard scenes (Scenes.cs), runs frames, takes typed lines and prints what the
-// screen shows.
+// the Title, Game and Leaderboard scenes (Scenes.cs), runs frames, takes typed lines and prints what
+// the screen shows. The ad service's scene, UnityAds, is not rebuilt: a plain stand-in here says an
+// ad was shown and loads the Game scene again.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,22 +11,22 @@ public static class Host
 {
     public static bool s_bEnded;
 
-    // dotnet run -- game1|game2|leaderboard [seed], then one command a line.
+    // dotnet run -- [title|game1|game2|leaderboard [seed]], then one command a line.
     public static void Main(string[] args)
     {
         if (args.Length > 1) UnityEngine.Random.seed = int.Parse(args[1]);
-        Start(args.Length > 0 ? args[0] : "game1");
+        Start(args.Length > 0 ? args[0] : "title");
 
         string line;
         while (!s_bEnded && (line = Console.ReadLine()) != null) Command(line);
     }
 
-    // The title scene's choice: game 1, game 2 or the leaderboard.
+    // The title scene, or one of its choices: game 1, game 2 or the leaderboard.
     public static void Start(string choice)
     {
         s_bEnded = false;
         Global.m_gameMode = choice == "game2" ? 1 : 0;
-        LoadLevel(choice == "leaderboard" ? "Leaderboard" : "Game");
+        LoadLevel(choice == "title" ? "Title" : choice == "leaderboard" ? "Leaderboard" : "Game");
     }
 
     static void LoadLevel(string name)
@@ -33,8 +34,13 @@ public static class Host
         Engine.NewScene();
         switch (name)
         {
+        case "Title": Scenes.BuildTitle(); break;
         case "Game": Scenes.BuildGame(); break;
         case "Leaderboard": Scenes.BuildLeaderboard(); break;
+        case "UnityAds":
+            Console.WriteLine("scene UnityAds (stand-in): an ad was shown");
+            LoadLevel("Game");
+            return;
         default:
             Console.WriteLine("scene " + name + " is not in this code: the run ends");
             s_bEnded = true;

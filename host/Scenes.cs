@@ -1,4 +1,4 @@
-// The example host's scenes: the objects, components and inspector fields that the Game and
+// The example host's scenes: the objects, components and inspector fields that the Title, Game and
 // Leaderboard scene files would hold, built in code, with blank placeholder sprites named for what
 // they show (digits as their digit).
 using UnityEngine;
@@ -76,6 +76,30 @@ public static class Scenes
         }
         menu.transform.Find("Main").gameObject.AddComponent<MenuItemMain>();
         return menu;
+    }
+
+    // The title's menu items, from the top, each sending its number to MainTitle at their root.
+    public static void BuildTitle()
+    {
+        MakeCamera();
+        Music music = new GameObject("Music").AddComponent<Music>();
+        SoundEffects soundEffects = new GameObject("SoundEffects").AddComponent<SoundEffects>();
+        GameObject title = Make("MainTitle", 0, 0);
+        MainTitle mainTitle = title.AddComponent<MainTitle>();
+        title.AddComponent<CheckInput>();
+        mainTitle.m_music = music;
+        mainTitle.m_soundEffects = soundEffects;
+        string[] items = { "Game1", "Game2", "Music", "Sound", "Leaderboard" };
+        for (int i = 0; i < items.Length; i++)
+        {
+            GameObject item = Make(items[i], 0, 1.2f - 1.2f * i, Sprites(char.ToLower(items[i][0]) + items[i].Substring(1))[0], true, title);
+            item.AddComponent<BoxCollider2D>().size = new Vector2(2.0f, 0.8f);
+        }
+        title.transform.Find("Game1").gameObject.AddComponent<MenuItemGame1>();
+        title.transform.Find("Game2").gameObject.AddComponent<MenuItemGame2>();
+        title.transform.Find("Music").gameObject.AddComponent<MenuItemMusic>();
+        title.transform.Find("Sound").gameObject.AddComponent<MenuItemSound>();
+        title.transform.Find("Leaderboard").gameObject.AddComponent<MenuItemLeaderboard>();
     }
 
     public static void BuildGame()

@@ -19,6 +19,7 @@ public static class Global {
   public static int  m_maxLive = 3;
   public static int  m_experience;
   public static bool m_bMusicOn = true;
+  public static bool m_bSoundOn = true;
 
   private static string[] m_leaderboardIds = new string[] { "game1", "game2" };
 

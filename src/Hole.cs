@@ -221,8 +221,8 @@ public class Hole : MonoBehaviour {
 
   private void OnObjectTouch( Vector3 touchData )
   {
-    // An empty hole takes no touch.
-    if( m_roleType == 0 )
+    // An empty hole takes no touch, nor does any hole while the game is paused.
+    if( m_roleType == 0 || Global.m_bPause )
       return;
 
     m_touchPos      = new Vector2(touchData.x, touchData.y);

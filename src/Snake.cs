@@ -66,6 +66,8 @@ public class Snake : MonoBehaviour {
 
   private void OnObjectTouch( Vector3 touchData )
   {
+    if( Global.m_bPause )
+      return;
     m_touchSwipeDir = (int)touchData.z;
   }
 }

@@ -62,7 +62,7 @@ public class SoundEffects : MonoBehaviour {
 
   private void Play( AudioClip audioClip, float volume = 1.0f )
   {
-    if( audioClip != null )
+    if( audioClip != null && Global.m_bSoundOn )
       audio.PlayOneShot(audioClip, volume);
   }
 }

@@ -16,11 +16,11 @@ public class LeaderboardTests
         Assert.Contains("leaderboard game1: 1", output);
         Assert.Contains("leaderboard game2: 0", output);
         Assert.False(play.Shows("loading") || play.Shows("signInError"));
-        Assert.Contains("scene Title is not in this code", play.Do("tap 0 -3"));
+        Assert.Contains("scene Title", play.Do("tap 0 -3"));
 
         play = new Play("leaderboard", 1, false);
         play.Do("wait 0.1");
-        Assert.Contains("scene Title is not in this code", play.Do("key Menu"));
+        Assert.Contains("scene Title", play.Do("key Menu"));
     }
 
     [Fact]

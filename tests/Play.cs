@@ -25,6 +25,7 @@ public class Play
         Social.Active = PlayGamesPlatform.Instance;
         Global.m_gameLevel = level;
         Global.m_adsCount = 5;
+        Global.m_bMusicOn = Global.m_bSoundOn = true;
         UnityEngine.Random.seed = 7;
         Console.SetOut(m_out);
         Host.Start(choice);
