@@ -245,6 +245,9 @@ public class Numbers : MonoBehaviour {
     )
       return;
 
+    if( maxDigit > m_spriteRenderers.Length - rendererIndex )
+      maxDigit = m_spriteRenderers.Length - rendererIndex;
+
     for( int i = 0; i < maxDigit; i++ ){
       // Digit slots past the value are cleared; for example 42 with maxDigit 4 gives "42" plus two
       // blanks.
@@ -265,6 +268,9 @@ public class Numbers : MonoBehaviour {
       s.Length  >  maxDigit
     )
       return;
+
+    if( maxDigit > m_spriteRenderers.Length - rendererIndex )
+      maxDigit = m_spriteRenderers.Length - rendererIndex;
 
     int index = s.Length - 1;
 

@@ -61,4 +61,17 @@ public class RuleTests
         };
         Assert.All(tables, t => Assert.Equal(tables[0].Length, t.Length));
     }
+
+    [Fact]
+    public void A_number_wider_than_its_digits_fills_the_digits_there_are()
+    {
+        var play = new Play("game1");
+        Numbers bonusTime = Engine.s_objects.Select(o => o.GetComponent<MainGame>()).First(g => g != null).m_bonusTimeNumbers;
+        bonusTime.gameObject.SetActive(true);
+        bonusTime.Show(42);
+        Assert.Equal(42, play.Number("BonusTime"));
+        bonusTime.Show(7, 3, false);
+        Assert.Equal("7", bonusTime.transform.Find("Digit1").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Null(bonusTime.transform.Find("Digit0").GetComponent<SpriteRenderer>().sprite);
+    }
 }
