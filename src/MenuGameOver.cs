@@ -35,7 +35,7 @@ public class MenuGameOver : MonoBehaviour {
   {
     // Find returns null for a missing child, so .gameObject throws before the null check can run;
     // the children must exist.
-    m_goGameOver = (GameObject)transform.Find("GameOver").gameObject;
+    m_goGameOver = transform.Find("GameOver").gameObject;
     if( m_goGameOver != null ){ 
       m_caGameOver.Init(
         m_goGameOver.transform,
@@ -48,7 +48,7 @@ public class MenuGameOver : MonoBehaviour {
       m_caGameOver.SyncPosition();
     }
 
-    m_goReplay = (GameObject)transform.Find("Replay").gameObject;
+    m_goReplay = transform.Find("Replay").gameObject;
     if( m_goReplay != null ){ 
       SpriteRenderer spriteRenderer = m_goReplay.GetComponent<SpriteRenderer>();
 
@@ -75,7 +75,7 @@ public class MenuGameOver : MonoBehaviour {
       m_colliderReplay.enabled = false;
     }
 
-    m_goMain = (GameObject)transform.Find("Main").gameObject;
+    m_goMain = transform.Find("Main").gameObject;
     if( m_goMain != null ){ 
       SpriteRenderer spriteRenderer = m_goMain.GetComponent<SpriteRenderer>();
 

@@ -35,7 +35,7 @@ public class MenuPause : MonoBehaviour {
   {
     // Find returns null for a missing child, so .gameObject throws before the null check; the
     // Pause child must exist.
-    m_goPause = (GameObject)transform.Find("Pause").gameObject;
+    m_goPause = transform.Find("Pause").gameObject;
     if( m_goPause != null ){ 
       m_caPause.Init(
         m_goPause.transform,
@@ -48,7 +48,7 @@ public class MenuPause : MonoBehaviour {
       m_caPause.SyncPosition();
     }
 
-    m_goResume = (GameObject)transform.Find("Resume").gameObject;
+    m_goResume = transform.Find("Resume").gameObject;
     if( m_goResume != null ){ 
       SpriteRenderer spriteRenderer = m_goResume.GetComponent<SpriteRenderer>();
 
@@ -72,7 +72,7 @@ public class MenuPause : MonoBehaviour {
       m_colliderResume.enabled = false;
     }
 
-    m_goMain = (GameObject)transform.Find("Main").gameObject;
+    m_goMain = transform.Find("Main").gameObject;
     if( m_goMain != null ){ 
       SpriteRenderer spriteRenderer  = m_goMain.GetComponent<SpriteRenderer>();
 

@@ -37,7 +37,7 @@ public class Numbers : MonoBehaviour {
     m_spriteRenderers = new SpriteRenderer[m_spriteObjects.Length];
 
     for( int i = 0; i < m_spriteObjects.Length; i++ )
-      m_spriteRenderers[i] = (SpriteRenderer)m_spriteObjects[i].GetComponent<SpriteRenderer>();
+      m_spriteRenderers[i] = m_spriteObjects[i].GetComponent<SpriteRenderer>();
     
     m_initLocalScale.x = transform.localScale.x;
     m_initLocalScale.y = transform.localScale.y;
