@@ -357,8 +357,8 @@ public class MainGame : MonoBehaviour {
             else
             {
                 // While any hurt is running, touches on occupied holes are discarded before the
-                // state check. Line 361 clears the touch on every hole afterwards, so each touch
-                // is used in one frame only.
+                // state check. The touch is cleared on every hole after this if-else, so each
+                // touch is used in one frame only.
                 if (m_bHurt)
                 {
                     m_currentHole.m_touchSwipeDir = -1;
@@ -513,7 +513,7 @@ public class MainGame : MonoBehaviour {
                     GameObject _object = Instantiate(m_prefabRole) as GameObject;
                     Role role = _object.GetComponent<Role>();
                     role.InitCodeAnimation(m_currentHole.m_cAnim.m_sprites, m_currentHole.m_cAnim.m_ctrlCodes, 98/*emptyHole*/);
-                    role.SetPosition(new Vector3(m_currentHole.transform.position.x, m_currentHole.transform.position.y, m_currentHole.transform.position.z));
+                    role.SetPosition(m_currentHole.transform.position);
                     role.m_cAnim.Start(5);
 
                     m_roleTraceList.Add(_object);
@@ -747,7 +747,7 @@ public class MainGame : MonoBehaviour {
         m_biteHurtRole = Instantiate(m_prefabRole) as GameObject;
         Role role = m_biteHurtRole.GetComponent<Role>();
         role.InitCodeAnimation(m_currentHole.m_cAnim.m_sprites, ROLECTRLCODE.m_moleBiteCodes, 59/*eyeDown*/);
-        role.SetPosition(new Vector3(m_currentHole.transform.position.x, m_currentHole.transform.position.y, m_currentHole.transform.position.z));
+        role.SetPosition(m_currentHole.transform.position);
 
         StartBiteHurt();
     }
@@ -766,7 +766,7 @@ public class MainGame : MonoBehaviour {
         {
             m_bBonusZoomed = true;
             Global.m_bHalt = true;
-            m_cameraRemote.StartZoom(new Vector3(m_currentHole.transform.position.x, m_currentHole.transform.position.y, m_currentHole.transform.position.z));
+            m_cameraRemote.StartZoom(m_currentHole.transform.position);
             m_soundEffects.Play_Alarm();
         }
 
@@ -1096,7 +1096,7 @@ public class MainGame : MonoBehaviour {
         m_bExplode = true;
         m_explodeBranch = 0;
         m_explodeHole = m_currentHole;
-        m_triangleEffect.StartExplode(new Vector3(m_explodeHole.m_cAnim.m_initPos.x, m_explodeHole.m_cAnim.m_initPos.y, m_explodeHole.m_cAnim.m_initPos.z));
+        m_triangleEffect.StartExplode(m_explodeHole.m_cAnim.m_initPos);
     }
 
     void EndExplode()
@@ -1439,13 +1439,10 @@ public class MainGame : MonoBehaviour {
                 m_bEmptyHoles[holeNo] = false;
                 Hole hole = m_holeList[holeNo].GetComponent<Hole>();
 
-                int value;
                 // level is null for game levels 0, 6 and 7, so this method must only run for
                 // levels 1 to 5, which Play() guarantees. The level data is read as a ring: the
                 // index wraps to 0 at the end of the table.
-                value = level[m_levelDataIndex++];
-
-                hole.SetRoleType(value);
+                hole.SetRoleType(level[m_levelDataIndex++]);
                 if (m_levelDataIndex == level.Length)
                 {
                     m_levelDataIndex = 0;
@@ -1648,7 +1645,7 @@ public class MainGame : MonoBehaviour {
                 m_biteHurtRole = Instantiate(m_prefabRole) as GameObject;
                 Role role = m_biteHurtRole.GetComponent<Role>();
                 role.InitCodeAnimation(snake.m_cAnim.m_sprites, ROLECTRLCODE.m_snakeBiteCodes, 59/*eyeDown*/);
-                role.SetPosition(new Vector3(snake.transform.position.x, snake.transform.position.y, snake.transform.position.z));
+                role.SetPosition(snake.transform.position);
 
                 StartBiteHurt();
                 snake.Reset();
