@@ -33,7 +33,7 @@ public class MainLeaderboard : MonoBehaviour {
 	  case 0:
 		// logged in => true, not logged in => false.
 		if( !GPG_AlreadyLoggedIn() ){
-		  // Authentication finishes asynchronously; step 1 polls m_bCallBack, which the callback
+		  // Authentication finishes asynchronously; branch 1 polls m_bCallBack, which the callback
 		  // sets whether sign-in succeeded or not.
 		  GPG_Login();
 		  m_bLogging = true;

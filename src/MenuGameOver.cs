@@ -81,7 +81,7 @@ public class MenuGameOver : MonoBehaviour {
 
       m_caMain.Init(
         m_goMain.transform,
-        m_goMain.GetComponent<SpriteRenderer>(),
+        spriteRenderer,
         m_mainSprites,
         ROLECTRLCODE.m_menuItem02Codes,
         1.0f,1.0f,1.0f,1.0f,1.0f,1.0f

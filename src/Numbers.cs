@@ -39,13 +39,8 @@ public class Numbers : MonoBehaviour {
     for( int i = 0; i < m_spriteObjects.Length; i++ )
       m_spriteRenderers[i] = m_spriteObjects[i].GetComponent<SpriteRenderer>();
     
-    m_initLocalScale.x = transform.localScale.x;
-    m_initLocalScale.y = transform.localScale.y;
-    m_initLocalScale.z = transform.localScale.z;
-    
-    m_initIconLocalScale.x = m_scoreIcon.transform.localScale.x;
-    m_initIconLocalScale.y = m_scoreIcon.transform.localScale.y;
-    m_initIconLocalScale.z = m_scoreIcon.transform.localScale.z;
+    m_initLocalScale     = transform.localScale;
+    m_initIconLocalScale = m_scoreIcon.transform.localScale;
   }
   
   void Start () 
@@ -93,20 +88,10 @@ public class Numbers : MonoBehaviour {
     // Only the part that was scaled is reset, so the icon-only flag must not change while the
     // effect runs.
     if( m_bEffectIconOnly ){
-      m_scoreIcon.transform.localScale = 
-        new Vector3(
-          m_initIconLocalScale.x,
-          m_initIconLocalScale.y,
-          m_initIconLocalScale.z
-        );
+      m_scoreIcon.transform.localScale = m_initIconLocalScale;
     }
     else {
-      transform.localScale = 
-        new Vector3(
-          m_initLocalScale.x,
-          m_initLocalScale.y,
-          m_initLocalScale.z
-        );
+      transform.localScale = m_initLocalScale;
     }
   }
   
@@ -150,7 +135,7 @@ public class Numbers : MonoBehaviour {
     m_bEffect2    = true;
     m_effect2Branch = 0;
 	
-    // Phase 0 waits until this bounce has finished before the 0.5 s pause.
+    // Branch 0 waits until this bounce has finished before the 0.5 s pause.
     StartEffect(false);
   }
   
@@ -289,21 +274,15 @@ public class Numbers : MonoBehaviour {
   {
     int valueInt = 0;
     
-    for( int i = 0; i < value.Length; i++ ){
-      char valueChar = value[i];
-      
-      valueInt = (10 * valueInt) + (valueChar - '0');
-    }
+    for( int i = 0; i < value.Length; i++ )
+      valueInt = (10 * valueInt) + (value[i] - '0');
 	
     return valueInt;
   }
 
   private int IntParse(char value)
   {
-    int valueInt;
-    
     // Expects '0'-'9'; any other char gives an index outside the digit sprites.
-    valueInt = (value - '0');
-    return valueInt;
+    return value - '0';
   }
 }
