@@ -13,7 +13,7 @@ public class MenuItemLeaderboard : MonoBehaviour {
   private void OnObjectTouch(Vector3 touchData)
   {
     Debug.Log("MenuItemLeaderboard=" + touchData.z);
-    // Button number 5; the menus shown only act on 1 and 2.
+    // Button number 5 opens the leaderboard from the title menu.
     transform.root.gameObject.SendMessage("OnButtonPressed", 5);
   }
  

@@ -13,7 +13,7 @@ public class MenuItemMusic : MonoBehaviour {
   private void OnObjectTouch(Vector3 touchData)
   {
     Debug.Log("MenuItemMusic=" + touchData.z);
-    // Button number 3; the menus shown only act on 1 and 2.
+    // Button number 3 turns the music off and on in the title menu.
     transform.root.gameObject.SendMessage("OnButtonPressed", 3);
   }
  

@@ -13,7 +13,7 @@ public class MenuItemSound : MonoBehaviour {
   private void OnObjectTouch(Vector3 touchData)
   {
     Debug.Log("MenuItemSound=" + touchData.z);
-    // Button number 4; the menus shown only act on 1 and 2.
+    // Button number 4 turns the sound effects off and on in the title menu.
     transform.root.gameObject.SendMessage("OnButtonPressed", 4);
   }
  
